@@ -161,9 +161,6 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03 {
         private void btnInqi_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             this.RetrieveDtList();
-            // ItemsSource is set after the search, so on the first search pre-ticking reads grid
-            // records before they are bound to the new results.
-            this.xamDataGrid.ItemsSource = (System.Collections.IList)this.ResponseVoCollection;
         }
 
         private void btnExit_Click(object sender, RoutedEventArgs e)
@@ -252,7 +249,6 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03 {
                 if (!this.txtDeptNm.Text.Equals(""))
                 {
                     this.RetrieveDtList();
-                    this.xamDataGrid.ItemsSource = (System.Collections.IList)this.ResponseVoCollection;
                 }
             }
 
@@ -295,7 +291,6 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03 {
                 if (!this.txtDeptNm.Text.Equals(""))
                 {
                     this.RetrieveDtList();
-                    this.xamDataGrid.ItemsSource = (System.Collections.IList)this.ResponseVoCollection;
                 }   
             }
         }

@@ -9,17 +9,13 @@ using JALDETRO.UIFramework.Communication;
 using JALDETRO.SAFE.BCM.TLIB;
 using JALDETRO.SAFE.BCM.TLIB.COMN.CustBrCmmInfoSchWS;
 using System.ComponentModel;
-using Infragistics.Documents.Excel;
 using JALDETRO.UIFramework.FxExtension;
 using JALDETRO.UIFramework.UI.Controls;
 using Infragistics.Windows.DataPresenter;
 using System.Windows.Input;
 using JALDETRO.SAFE.BCM.COMN.Cmm.UC03.Properties;
-using JALDETRO.UIFramework.PrintReport;
-using JALDETRO.UIFramework.Platform.Utility;
 using System.Windows.Input;
 using System.Windows.Controls;
-using JALDETRO.UIFramework.Exceptions;
 
 namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
 {

@@ -65,7 +65,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
 
             if (userCustListSchResultVOs != null && userCustListSchResultVOs.Length == 0)
             {
-                JaldetroMessageBox.Show(this, Resources.COMM9002, MessageBoxType.Warning);
+                JaldetroMessageBox.Show(this, JALDETRO.UIFramework.Multilingual.Properties.Resources.COMM9002, MessageBoxType.Warning);
             }
         }
 

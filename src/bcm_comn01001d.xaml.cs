@@ -508,9 +508,9 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
         returnList.Add(record.Cells["workplcTelano"].Value);
         returnList.Add(record.Cells["workplcTelSvcNo"].Value);
         returnList.Add(record.Cells["workplcTelXchgNo"].Value);
-        returnList.Add(record.Cells["faxnoAreaNo"].Value);
-        returnList.Add(record.Cells["faxnoNatNo"].Value);
-        returnList.Add(record.Cells["faxnoSvcNo"].Value);
+        returnList.Add(record.Cells["faxTelAreaNo"].Value);
+        returnList.Add(record.Cells["faxTelano"].Value);
+        returnList.Add(record.Cells["faxTelSvcNo"].Value);
         // End of Codes
 
         returnArrayList.Add(returnList);
