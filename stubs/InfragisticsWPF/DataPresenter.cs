@@ -122,7 +122,6 @@ namespace Infragistics.Windows.DataPresenter
     public class Cell
     {
         private readonly object dataItem;
-        private Style editorStyle;
 
         internal Cell(Field field, object dataItem)
         {
@@ -154,14 +153,11 @@ namespace Infragistics.Windows.DataPresenter
             set { ((CheckBox)Editor).IsChecked = (bool)value; }
         }
 
+        /// <summary>The style of the cell's editor.</summary>
         public Style EditorStyle
         {
-            get { return editorStyle; }
-            set
-            {
-                editorStyle = value;
-                Editor.Style = value;
-            }
+            get { return Editor.Style; }
+            set { Editor.Style = value; }
         }
     }
 

@@ -22,8 +22,12 @@ namespace JALDETRO.UIFramework.UI.Controls
             DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(JALDETRODataGrid),
                                         new PropertyMetadata(null, (d, e) => ((XamDataGrid)d).DataSource = (IEnumerable)e.NewValue));
 
-        /// <summary>Raised by a pager; the stand-in has none.</summary>
-        public event EventHandler<PagingEventArgs> SelectedPageIndexChanged;
+        /// <summary>Raised by a pager; the stand-in has none, so no handler is kept.</summary>
+        public event EventHandler<PagingEventArgs> SelectedPageIndexChanged
+        {
+            add { }
+            remove { }
+        }
 
         /// <summary>The grid's data source.</summary>
         public IEnumerable ItemsSource
