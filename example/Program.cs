@@ -39,13 +39,13 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03.Example
         /// </summary>
         private static object GetInput(string screenId, string[] args)
         {
+            string[][] pairs = args.Select(arg => arg.Split(new[] { '=' }, 2)).ToArray();
             object vo = screenId == "BCM_COMN01006D" ? new AcIdfiNoSchCondiVO()
                         : screenId == "BCM_COMN01007D" ? (object)new AcListSchCondiVO() : null;
             if (vo != null)
             {
-                foreach (string arg in args)
+                foreach (string[] pair in pairs)
                 {
-                    string[] pair = arg.Split(new[] { '=' }, 2);
                     PropertyInfo property = vo.GetType().GetProperty(pair[0]);
                     property.SetValue(vo, Convert.ChangeType(pair[1], property.PropertyType));
                 }
@@ -53,12 +53,11 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03.Example
             }
             if (args.Length == 0)
                 return null;
-            if (args[0].Contains("="))
+            if (pairs[0].Length == 2)
             {
                 Hashtable input = new Hashtable();
-                foreach (string arg in args)
+                foreach (string[] pair in pairs)
                 {
-                    string[] pair = arg.Split(new[] { '=' }, 2);
                     bool flag;
                     input[pair[0]] = bool.TryParse(pair[1], out flag) ? (object)flag : pair[1];
                 }
