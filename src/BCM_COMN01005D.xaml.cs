@@ -94,7 +94,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
                             reqStaffListSchCondiUbCustBrVO.jaldetroDutiesTpcd = 0;
                         }
                     }
-                        if (list[6] != null)
+                        if (list.Count > 6 && list[6] != null)
                         {
                            cboInqiType.IsEnabled = false;
                            txtInqiCondi.IsEnabled = false;

@@ -101,6 +101,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
         {
             // The grid is cleared first so a new search replaces the old rows; AddRange below
             // appends to the same list.
+            JALDETRODataGrid.ItemsSource = responseVoCollection;
             JALDETRODataGrid.ItemsSource.Clear();
 
             parameter.Debug = true;
