@@ -182,7 +182,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
                     // above guards against blank input.
                     reqAcIdfiNoSchCondiVO.acopno = Int64.Parse(this.txtAcopno.Text);
                 }
-                catch(FormatException)
+                catch(Exception ex) when (ex is FormatException || ex is OverflowException)
                 {
                     JaldetroMessageBox.Show(this, Options.OK, "계좌식별번호로 숫자를 입력하시기 바랍니다.");
                     this.txtAcopno.Focus();

@@ -363,6 +363,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
       }
       catch (SystemException)
       {
+        ResponseVoCollection.Clear();
         using (var client = EndpointFactory
                               .GetProxy<COMNCustBrCmmInfoSchWSPortTypeClient>(
                                 "COMN.CustBrCmmInfoSchWS", null, GetWSParameter()))
@@ -621,10 +622,6 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
       style.TargetType = typeof(XamComboEditor);
       style.Setters.Add(setter);
 
-      setter = new Setter();
-
-      style.Setters.Add(setter);
-
       activeRecord.Cells["crmCustClsfVO"].EditorStyle = style;
     }
 
@@ -736,7 +733,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
       // For a business-number search, the first classification whose name starts with the search
       // text is selected. If none matches, or the array is null, index 0 is kept. For example,
       // with names "A", "BX" and "BY" and the text "B", index 1 is selected.
-      if (rbInqiType3.IsChecked == true)
+      if (rbInqiType3.IsChecked == true && editor != null)
       {
         CrmCustClsfVO[] vos = ResponseVoCollection.ElementAt(record.Index).crmCustClsfVO;
         var findidx = 0;
