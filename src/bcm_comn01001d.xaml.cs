@@ -622,6 +622,11 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
       style.TargetType = typeof(XamComboEditor);
       style.Setters.Add(setter);
 
+      setter = new Setter();
+      setter.Property = IsEnabledProperty;
+      setter.Value = true;
+      style.Setters.Add(setter);
+
       activeRecord.Cells["crmCustClsfVO"].EditorStyle = style;
     }
 
