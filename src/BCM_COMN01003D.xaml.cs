@@ -86,7 +86,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03 {
                 // When teams only are wanted, rows are collapsed to one per team. This relies on
                 // rows for the same team arriving next to each other; a team split by another team
                 // appears twice. Example: teams A,A,B,A give A,B,A.
-                if (IS_TEAMNOLY && voList.Length > 0) 
+                if (IS_TEAMONLY && voList.Length > 0) 
                 {
                     System.Collections.ArrayList teamList = new System.Collections.ArrayList();
                     System.Collections.ArrayList sectList = new System.Collections.ArrayList();
@@ -274,14 +274,14 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03 {
                 // Mode "1" lists teams only and hides the part name column.
                 if (arrList[1] != null && arrList[1].ToString().Equals("1"))
                 {
-                    IS_TEAMNOLY = true;
+                    IS_TEAMONLY = true;
                     this.xamDataGrid.FieldLayouts[0].Fields["sectNm"].Visibility = Visibility.Collapsed;
                 }
                 // Mode "2" also lists teams only, and remembers the caller's teams and the mode
                 // for pre-ticking and for allowing an empty return.
                 if (arrList[1] != null && arrList[1].ToString().Equals("2"))
                 {
-                    this.IS_TEAMNOLY = true;
+                    this.IS_TEAMONLY = true;
                     this.xamDataGrid.FieldLayouts[0].Fields["sectNm"].Visibility = Visibility.Collapsed;
                     this.selDept = arrList[0].ToString();
                     this.schGubun = arrList[1].ToString();
@@ -312,7 +312,7 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03 {
         #endregion
 
         #region User Fields
-        private bool IS_TEAMNOLY = false;
+        private bool IS_TEAMONLY = false;
         private TLIB.COMN.CustBrCmmInfoSchWS.DeptListSchResultVO[] voListAll;
         private string selDept = "";
         private string schGubun = "1";
