@@ -147,9 +147,9 @@ namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
                 }
 
                 //AR 조회
-                AcListSchResultVO[] customerArray = customerInquiryClient.retrieveAcList(reqArSchCondiVO);
+                AcListSchResultVO[] acArray = customerInquiryClient.retrieveAcList(reqArSchCondiVO);
                 //조회된 Entity Setting
-                responseVoCollection.AddRange(customerArray);
+                responseVoCollection.AddRange(acArray);
             }
         }
 
