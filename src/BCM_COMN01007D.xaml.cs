@@ -12,10 +12,7 @@ using System.ComponentModel;
 using JALDETRO.UIFramework.FxExtension;
 using JALDETRO.UIFramework.UI.Controls;
 using Infragistics.Windows.DataPresenter;
-using System.Windows.Input;
 using JALDETRO.SAFE.BCM.COMN.Cmm.UC03.Properties;
-using System.Windows.Input;
-using System.Windows.Controls;
 
 namespace JALDETRO.SAFE.BCM.COMN.Cmm.UC03
 {
